@@ -105,7 +105,7 @@ namespace TextBoxExBorder
 		/// <summary>
 		/// 获得或设置一个值，是否只显示自定义边框
 		/// </summary>
-		[Category("外观"), Description("获得或设置一个值，是否只显示自定义边框"),DefaultValue(false)]
+		[Category("外观"), Description("获得或设置一个值，是否只显示自定义边框"),DefaultValue(true)]
 		public bool OnlyBottom
 		{
 			get { return _OnlyBottom ; } 
