@@ -74,6 +74,8 @@ namespace Tests
 			TextBoxExBorder.TextBoxExBorder box = new TextBoxExBorder.TextBoxExBorder { BorderColor = Color.Red };
 			int red = Color.Red.ToArgb();
 			Assert.Equal(new[] { red, red, red, red, box.BackColor.ToArgb() }, Edges(box, () => box.OnlyBottom = false));
+			// The designer writes a value only when it differs from the declared default.
+			Assert.True(System.ComponentModel.TypeDescriptor.GetProperties(box)["OnlyBottom"].ShouldSerializeValue(box));
 		}
 
 		[Fact]
