@@ -133,7 +133,7 @@ namespace TextBoxExBorder
 				{	
 					if(BorderStyle == BorderStyle.FixedSingle)
 					{
-						Pen pinkPen = new Pen(BorderColor, 1);
+						Pen borderPen = new Pen(BorderColor, 1);
 						Graphics g = Graphics.FromHdc(hDC);  
 						g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;  
 
@@ -141,10 +141,10 @@ namespace TextBoxExBorder
 						{
 							// Drawing the outer rectangle in BackColor hides the standard frame
 							// before the chosen sides are drawn.
-							Pen pkBorderPen = new Pen(this.BackColor);
+							Pen backColorPen = new Pen(this.BackColor);
 							Rectangle r =new Rectangle(0,0,this.Width-1,this.Height-1);
-							g.DrawRectangle(pkBorderPen,r); 
-							pkBorderPen.Dispose();
+							g.DrawRectangle(backColorPen,r); 
+							backColorPen.Dispose();
 							int width = Width;
 							int height = Height;
 							// This flag records whether a top, left or right line was drawn, and
@@ -153,17 +153,17 @@ namespace TextBoxExBorder
 							if(this.TopBorder)
 							{
 								bTop = true;
-								g.DrawLine(pinkPen, new Point(0,0), new Point(width - 1, 0));
+								g.DrawLine(borderPen, new Point(0,0), new Point(width - 1, 0));
 							}
 							if(this.LeftBorder)
 							{
 								bTop = true;
-								g.DrawLine(pinkPen, new Point(0,0), new Point(0, height - 1));
+								g.DrawLine(borderPen, new Point(0,0), new Point(0, height - 1));
 							}
 							if(this.RightBorder)
 							{
 								bTop = true;
-								g.DrawLine(pinkPen, new Point(width - 1,0), new Point(width - 1, height - 1));
+								g.DrawLine(borderPen, new Point(width - 1,0), new Point(width - 1, height - 1));
 							}
 							if(this.DownBorder)
 							{
@@ -173,11 +173,11 @@ namespace TextBoxExBorder
 								// frame.
 								if(bTop)
 								{
-									g.DrawLine(pinkPen, new Point(0,height - 1), new Point(width - 1, height - 1));
+									g.DrawLine(borderPen, new Point(0,height - 1), new Point(width - 1, height - 1));
 								}
 								else
 								{
-									g.DrawLine(pinkPen, new Point(0,height-5), new Point(width - 1, height-5));
+									g.DrawLine(borderPen, new Point(0,height-5), new Point(width - 1, height-5));
 								}
 							}
 						}
@@ -186,10 +186,10 @@ namespace TextBoxExBorder
 							// The size is Width-1 by Height-1 so the right and bottom edges fall
 							// on the last pixel column and row.
 							Rectangle r =new Rectangle(0,0,this.Width-1,this.Height-1);
-							g.DrawRectangle(pinkPen,r); 
+							g.DrawRectangle(borderPen,r); 
 						}
 
-						pinkPen.Dispose();
+						borderPen.Dispose();
 						g.Dispose();
 					}
 				
