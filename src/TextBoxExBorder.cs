@@ -149,29 +149,29 @@ namespace TextBoxExBorder
 							int height = Height;
 							// This flag records whether a top, left or right line was drawn, and
 							// it decides where the bottom line goes.
-							bool bTop = false;
+							bool otherSideDrawn = false;
 							if(this.TopBorder)
 							{
-								bTop = true;
+								otherSideDrawn = true;
 								g.DrawLine(borderPen, new Point(0,0), new Point(width - 1, 0));
 							}
 							if(this.LeftBorder)
 							{
-								bTop = true;
+								otherSideDrawn = true;
 								g.DrawLine(borderPen, new Point(0,0), new Point(0, height - 1));
 							}
 							if(this.RightBorder)
 							{
-								bTop = true;
+								otherSideDrawn = true;
 								g.DrawLine(borderPen, new Point(width - 1,0), new Point(width - 1, height - 1));
 							}
 							if(this.DownBorder)
 							{
-								// For a control 100 by 20 with only DownBorder on, bTop stays
+								// For a control 100 by 20 with only DownBorder on, otherSideDrawn stays
 								// false, so the line runs from (0,15) to (99,15) inside the box.
 								// If any other side is on, the line goes at y 19 and closes the
 								// frame.
-								if(bTop)
+								if(otherSideDrawn)
 								{
 									g.DrawLine(borderPen, new Point(0,height - 1), new Point(width - 1, height - 1));
 								}
